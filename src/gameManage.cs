@@ -201,7 +201,7 @@ public class gameManage : MonoBehaviour {
 	}
 	public void alreadyGotHint(){
 		if(varMan.gotHint){
-			showHintBtn.SetActive(false);
+			hintPreText.SetActive(false);
 			showHintBtn.SetActive(false);
 			hints[varMan.stageNumber].SetActive(true); 
 			hintPictureSprite.spriteName = "hints"+varMan.stageNumber.ToString();

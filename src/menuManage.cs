@@ -23,7 +23,7 @@ public class menuManage : MonoBehaviour {
 	public GameObject moreAppBtn;
 
 	//manual pages
-	public GameObject[] manualPages = new GameObject[6];
+	public GameObject[] manualPages = new GameObject[7];
 	
 	// Use this for initialization
 	void Start () {
@@ -116,6 +116,7 @@ public class menuManage : MonoBehaviour {
 
 			//setting sounds
 			varMan.soundVolume = soundSelect;
+			configSndLabel.text = varMan.soundVolume.ToString();
 			// Volume 0 to 9 maps to 0.0 to 0.9 of the listener volume.
 			AudioListener.volume = varMan.soundVolume*0.1f;
 			
