@@ -22,11 +22,11 @@ public class camRotateBtn : MonoBehaviour {
 			}
 			lockReleaseTimer = 0;
 		} else {
-			// The shift lock clears only after 0.5s released, and every held frame resets the
+			// The shift lock clears once, 0.5s after release, and every held frame resets the
 			// timer.
 			lockReleaseTimer += Time.deltaTime;
 
-			if(lockReleaseTimer > 0.5f)
+			if(lockReleaseTimer > 0.5f && lockReleaseTimer - Time.deltaTime <= 0.5f)
 				varMan.pivotShiftLock = false;
 		}
 	}

@@ -15,22 +15,22 @@ public class varMan {
 	public static bool loadOnce = false;
 
 	//menu
-	public static int stageNumber = 0;
-	public static int groundNumber = 0;
-	public static int curretViewPage = 0;
+	public static int stageNumber;
+	public static int groundNumber;
+	public static int curretViewPage;
 	public static bool autoOpenMenu = false;
 	public static bool gotHint = false;
 
 	//stage: 0 playing, 1 clear, 2 failed
-	public static int gameState = 0;
-	public static int curretChooseTools = 0;
-	public static int toolsRestBomb = 0;
-	public static int toolsRestShake = 0;
-	public static bool showItemGetAlert = false;
-	public static bool isToggle = false;
-	public static bool pivotShiftLock = false;
-	public static int moveX = 0;
-	public static int moveZ = 0;
+	public static int gameState;
+	public static int curretChooseTools;
+	public static int toolsRestBomb;
+	public static int toolsRestShake;
+	public static bool showItemGetAlert;
+	public static bool isToggle;
+	public static bool pivotShiftLock;
+	public static int moveX;
+	public static int moveZ;
 
 	public static void initVar () {
 		gameState = 0;

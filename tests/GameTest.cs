@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -9,11 +12,12 @@ using Xunit;
 /// Each test starts from a new run of the game: no objects, no saved data, varMan's first values.
 /// </summary>
 public abstract class GameTest {
+	static Dictionary<FieldInfo, object> firstState = typeof(varMan).GetFields().ToDictionary(f => f, f => f.GetValue(null));
 
 	protected GameTest () {
 		Host.Clear();
 		PlayerPrefs.DeleteAll();
-		typeof(varMan).TypeInitializer.Invoke(null, null);
+		foreach (FieldInfo f in firstState.Keys) f.SetValue(null, firstState[f]);
 		Input.touches = new Touch[0];
 		Input.mouseHeld = Input.mousePressed = false;
 		Input.keysPressed.Clear();
@@ -32,6 +36,24 @@ public abstract class GameTest {
 			Console.SetOut(console);
 		}
 		return written.ToString();
+	}
+
+	// The menu, reached from the first scene with the settings saved.
+	protected static menuManage Menu (string settings) {
+		PlayerPrefs.SetString("stgs", settings);
+		Host.Load("first");
+		Host.Frames(2);
+		return Host.Find<menuManage>();
+	}
+
+	// A stage, reached with the first scene's sound kept; Start has run.
+	protected static gameManage Stage (int stage, int ground) {
+		Host.Load("first");
+		varMan.stageNumber = stage;
+		varMan.groundNumber = ground;
+		Host.Load("main");
+		Host.Frame();
+		return Host.Find<gameManage>();
 	}
 
 	protected static T Add<T> (string name) where T : Component, new() {
