@@ -3,7 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// Plays one session as a phone user would: English is chosen, stage 1 is played with the touch
-/// tool until it is cleared, and the menu shows it cleared.
+/// tool until it is cleared, and the menu shows it cleared. A tap on an NGUI button calls what the
+/// button calls; a tap on the play area goes through Input's touches.
 /// </summary>
 public static class Program {
 
