@@ -73,7 +73,7 @@ public static class Host {
 /// </summary>
 public static class Scenes {
 
-	static T Add<T> (string name) where T : Component, new() {
+	public static T Add<T> (string name) where T : Component, new() {
 		return new GameObject(name).AddComponent<T>();
 	}
 

@@ -35,10 +35,7 @@ public static class Program {
 
 		Console.WriteLine("tap: the screen at (360, 640)");
 		Host.Tap(360, 640);
-		explosionObjects push = null;
-		foreach (explosionObjects item in Object.FindObjectsOfType<explosionObjects>()) {
-			if (item.name == "bushPrefab(Clone)") push = item;
-		}
+		explosionObjects push = Host.Named("bushPrefab(Clone)").GetComponent<explosionObjects>();
 		Console.WriteLine("push fired from " + push.transform.position + " with velocity " + push.GetComponent<Rigidbody>().velocity);
 
 		GameObject star = Host.Find<starScript>().gameObject;

@@ -55,8 +55,4 @@ public abstract class GameTest {
 		Host.Frame();
 		return Host.Find<gameManage>();
 	}
-
-	protected static T Add<T> (string name) where T : Component, new() {
-		return new GameObject(name).AddComponent<T>();
-	}
 }

@@ -16,7 +16,7 @@ public class PhysicsTests : GameTest {
 	[Fact]
 	public void J16_ChestPaysOnceJumpPlateOnlySoundsOtherHitsExplodeAndGo () {
 		Stage(1, 0);
-		treasureScript chest = Add<treasureScript>("chest01");
+		treasureScript chest = Scenes.Add<treasureScript>("chest01");
 		chest.addNum = 2;
 		GameObject bomb = Fire("bombPrefab");
 		string said = Output(() => Hit(bomb, chest.gameObject));
@@ -31,13 +31,13 @@ public class PhysicsTests : GameTest {
 		Assert.Equal(2, varMan.toolsRestBomb);
 		Assert.False(varMan.showItemGetAlert);
 
-		treasureScript shakeChest = Add<treasureScript>("chest02");
+		treasureScript shakeChest = Scenes.Add<treasureScript>("chest02");
 		shakeChest.treasureType = 1;
 		Hit(Fire("shakePrefab"), shakeChest.gameObject);
 		Assert.Equal(1, varMan.toolsRestShake);
 
 		GameObject push = Fire("bushPrefab");
-		Assert.Equal("sound: se9 (once)\n", Output(() => Hit(push, Add<jumpPlateSc>("jumpPlate").gameObject)).Replace("\r", ""));
+		Assert.Equal("sound: se9 (once)\n", Output(() => Hit(push, Scenes.Add<jumpPlateSc>("jumpPlate").gameObject)).Replace("\r", ""));
 		Assert.Contains(push, Object.FindObjectsOfType<GameObject>());
 		Assert.True(push.GetComponent<SphereCollider>().enabled);
 	}
@@ -86,7 +86,7 @@ public class PhysicsTests : GameTest {
 	[Fact]
 	public void J17_StarReachingTheDropPointClears () {
 		Stage(1, 0);
-		GameObject dropPoint = Add<starDropPoint>("dropPoint").gameObject;
+		GameObject dropPoint = Scenes.Add<starDropPoint>("dropPoint").gameObject;
 		Hit(dropPoint, Host.Named("ground"));
 		Assert.Equal(0, varMan.gameState);
 		Hit(dropPoint, Host.Find<starScript>().gameObject);
@@ -95,24 +95,24 @@ public class PhysicsTests : GameTest {
 
 	[Fact]
 	public void J18_SwitchGatesSpinAndWind () {
-		switchObject sw = Add<switchObject>("switch");
+		switchObject sw = Scenes.Add<switchObject>("switch");
 		sw.objects[0] = new GameObject("on");
 		sw.objects[1] = new GameObject("off");
-		rotateObject spin = Add<rotateObject>("spin");
+		rotateObject spin = Scenes.Add<rotateObject>("spin");
 		spin.isSwitchActivate = true;
 		spin.rotateVec = Vector3.up;
 		spin.rotateSpd = 50;
-		rotateObject wheel = Add<rotateObject>("wheel");
+		rotateObject wheel = Scenes.Add<rotateObject>("wheel");
 		wheel.physicalRot = wheel.isCenterRotate = true;
 		wheel.rotateVec = Vector3.right;
 		wheel.rotateSpd = 50;
 		Rigidbody wheelBody = wheel.gameObject.AddComponent<Rigidbody>();
 		wheelBody.centerOfMass = Vector3.right;
-		windScript wind = Add<windScript>("wind");
+		windScript wind = Scenes.Add<windScript>("wind");
 		wind.isSwitchActivate = true;
 		wind.windVec = Vector3.forward;
 		wind.windForce = 100;
-		wind.effectObjects = new Rigidbody[] { Add<Rigidbody>("leaf") };
+		wind.effectObjects = new Rigidbody[] { Scenes.Add<Rigidbody>("leaf") };
 
 		Host.Frame();
 		Assert.Equal(0, spin.transform.rotation.eulerAngles.y);
@@ -134,10 +134,10 @@ public class PhysicsTests : GameTest {
 
 	[Fact]
 	public void J18_JumpPlateLaunchesAlongItsUpAxisAndChestsStayAboveGround () {
-		jumpPlateSc plate = Add<jumpPlateSc>("jumpPlate");
+		jumpPlateSc plate = Scenes.Add<jumpPlateSc>("jumpPlate");
 		plate.transform.rotation = Quaternion.Euler(0, 0, -90);
 		plate.forceCoe = 2;
-		Rigidbody body = Add<Rigidbody>("bushPrefab(Clone)");
+		Rigidbody body = Scenes.Add<Rigidbody>("bushPrefab(Clone)");
 		body.velocity = new Vector3(0, -30, 0);
 		Hit(plate.gameObject, body.gameObject);
 		Assert.Equal(new Vector3(20, -30, 0).ToString(), body.velocity.ToString());
@@ -145,7 +145,7 @@ public class PhysicsTests : GameTest {
 		Hit(plate.gameObject, body.gameObject);
 		Assert.Equal(new Vector3(20, 0, 0).ToString(), body.velocity.ToString());
 
-		treasureScript chest = Add<treasureScript>("chest01");
+		treasureScript chest = Scenes.Add<treasureScript>("chest01");
 		chest.transform.position = new Vector3(3, -2, 4);
 		Host.Frame();
 		Assert.Equal(new Vector3(3, 0, 4).ToString(), chest.transform.position.ToString());
@@ -153,7 +153,7 @@ public class PhysicsTests : GameTest {
 
 	[Fact]
 	public void J19_UpsideDownFlipsGravityAndArrowKeysGiveOneImpulse () {
-		gravityControl gravity = Add<gravityControl>("gravity");
+		gravityControl gravity = Scenes.Add<gravityControl>("gravity");
 		Input.acceleration = new Vector3(0, -1, 0);
 		Host.Frame();
 		Assert.Equal(-9.81f, Physics.gravity.y);
@@ -163,7 +163,7 @@ public class PhysicsTests : GameTest {
 		Object.Destroy(gravity.gameObject);
 		Assert.Equal(-9.81f, Physics.gravity.y);
 
-		playerMove player = Add<playerMove>("player");
+		playerMove player = Scenes.Add<playerMove>("player");
 		player.gameObject.AddComponent<Rigidbody>();
 		Input.keysPressed.Add(KeyCode.RightArrow);
 		Host.Frame();

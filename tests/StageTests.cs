@@ -243,8 +243,8 @@ public class StageTests : GameTest {
 
 	[Fact]
 	public void J15_PinchZoomsWithinItsRangeAndTheCameraFollows () {
-		flickManage flick = Add<flickManage>("flick");
-		flick.debugLabel = Add<UILabel>("debugLabel");
+		flickManage flick = Scenes.Add<flickManage>("flick");
+		flick.debugLabel = Scenes.Add<UILabel>("debugLabel");
 		flick.mainCamTransform = new GameObject("zoomCamera").transform;
 		flick.mainCamTransform.localPosition = new Vector3(0, 0, -100);
 		Input.touches = new Touch[] { new Touch { position = new Vector2(100, 600) }, new Touch { position = new Vector2(400, 600) } };
@@ -264,7 +264,7 @@ public class StageTests : GameTest {
 		Host.Frames(5);
 		Assert.Equal(-185, flick.mainCamTransform.localPosition.z, 3);
 
-		camControl follow = Add<camControl>("followCamera");
+		camControl follow = Scenes.Add<camControl>("followCamera");
 		follow.playerBase = new GameObject("player");
 		follow.playerBase.transform.position = new Vector3(10, 0, -5);
 		Host.Frame();
