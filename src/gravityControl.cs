@@ -14,7 +14,7 @@ public class gravityControl : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		//if reverse rotate
-		if(Input.acceleration.y<0){
+		if(Input.acceleration.y<=0){
 			// switchVar makes the gravity change only when the tilt side changes, not every frame.
 			if(switchVar){
 				Physics.gravity = new Vector3(0,-9.81f,0);

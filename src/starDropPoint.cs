@@ -10,9 +10,8 @@ public class starDropPoint : MonoBehaviour {
 		Debug.Log("star drop 2 !!");
 
 
-		// Substring(0,4) throws if the colliding object's name is shorter than four characters.
-		string targetCheck = col.gameObject.name.Substring(0,4);
-		if(targetCheck=="star"){
+		string targetCheck = col.gameObject.name;
+		if(targetCheck.StartsWith("star")){
 			if(varMan.gameState==0){
 				varMan.gameState = 1 ; 
 			}

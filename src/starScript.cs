@@ -90,10 +90,9 @@ public class starScript : MonoBehaviour {
 
 
 		if(varMan.gameState==0){
-			// Names shorter than six characters throw here.
-			string targetName = col.gameObject.name.Substring(0,6);
+			string targetName = col.gameObject.name;
 
-			if(targetName=="ground"){
+			if(targetName.StartsWith("ground")){
 				Debug.Log("star drop!!");
 				isCheckPos = true ; 
 				dropPosition = gameObject.transform.position;

@@ -7,10 +7,9 @@ public class switchObject : MonoBehaviour {
 
 	void OnCollisionEnter(Collision col){
 
-		// Names shorter than six characters throw here; every non-ground hit flips the toggle, so
-		// repeated bounces flip it repeatedly.
-		var targetName = col.gameObject.name.Substring(0,6);
-		if(targetName!="ground"){
+		// Every non-ground hit flips the toggle, so repeated bounces flip it repeatedly.
+		var targetName = col.gameObject.name;
+		if(!targetName.StartsWith("ground")){
 			if(varMan.isToggle==true){
 				varMan.isToggle = false ;
 				// Exactly two objects are swapped, so the array needs both slots filled.

@@ -130,6 +130,8 @@ public class PhysicsTests : GameTest {
 
 		Hit(sw.gameObject, new GameObject("stone01"));
 		Assert.False(varMan.isToggle || sw.objects[0].activeSelf || !sw.objects[1].activeSelf);
+		Hit(sw.gameObject, new GameObject("star"));
+		Assert.True(varMan.isToggle);
 	}
 
 	[Fact]
@@ -154,6 +156,9 @@ public class PhysicsTests : GameTest {
 	[Fact]
 	public void J19_UpsideDownFlipsGravityAndArrowKeysGiveOneImpulse () {
 		gravityControl gravity = Scenes.Add<gravityControl>("gravity");
+		Input.acceleration = Vector3.zero;
+		Host.Frame();
+		Assert.Equal(-9.81f, Physics.gravity.y);
 		Input.acceleration = new Vector3(0, -1, 0);
 		Host.Frame();
 		Assert.Equal(-9.81f, Physics.gravity.y);
