@@ -38,12 +38,12 @@ public class playerMove : MonoBehaviour {
 		if(varMan.moveX!=0){
 			myRigid.AddForce(Vector3.right * varMan.moveX*moveCoe*5,ForceMode.Impulse);
 			// The model faces against the direction of travel, e.g. moveX 1 looks along -x.
-			transform.rotation = Quaternion.LookRotation(Vector3.left * (float)varMan.moveX);
+			transform.rotation = Quaternion.LookRotation(Vector3.left * varMan.moveX);
 			varMan.moveX = 0;
 		}
 		if(varMan.moveZ!=0){
 			myRigid.AddForce(Vector3.forward * varMan.moveZ*moveCoe*5,ForceMode.Impulse);
-			transform.rotation = Quaternion.LookRotation(Vector3.back * (float)varMan.moveZ);
+			transform.rotation = Quaternion.LookRotation(Vector3.back * varMan.moveZ);
 			varMan.moveZ = 0;
 		}	
 	}

@@ -103,7 +103,7 @@ public class playerTouchAction : MonoBehaviour {
 								// The bomb drops from height 50 above the hit point instead of
 								// being thrown from the camera.
 								Vector3 ojPos = new Vector3(cameraRayHit.point.x, 50, cameraRayHit.point.z);
-								GameObject obj01 = Instantiate(Resources.Load("bombPrefab"),ojPos, Quaternion.identity) as GameObject;
+								Instantiate(Resources.Load("bombPrefab"),ojPos, Quaternion.identity);
 								
 								varMan.toolsRestBomb--;
 								SoundManager.Instance.PlaySE(6);
@@ -205,7 +205,7 @@ public class playerTouchAction : MonoBehaviour {
 						
 						if(Physics.Raycast(cameraRay,out cameraRayHit,300)){
 							Vector3 ojPos = new Vector3(cameraRayHit.point.x, 50, cameraRayHit.point.z);
-							GameObject obj01 = Instantiate(Resources.Load("bombPrefab"),ojPos, Quaternion.identity) as GameObject;
+							Instantiate(Resources.Load("bombPrefab"),ojPos, Quaternion.identity);
 							
 							varMan.toolsRestBomb--;								
 							SoundManager.Instance.PlaySE(6);

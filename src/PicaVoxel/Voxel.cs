@@ -44,11 +44,11 @@ namespace PicaVoxel
 		{
 			var bytes = new byte[Voxel.BYTE_SIZE];
 			bytes[0] = (byte)State;
-			bytes[1] = (byte)Value;
-			bytes[2] = (byte)Color.r;
-			bytes[3] = (byte)Color.g;
-			bytes[4] = (byte)Color.b;
-			bytes[5] = (byte)Color.a;
+			bytes[1] = Value;
+			bytes[2] = Color.r;
+			bytes[3] = Color.g;
+			bytes[4] = Color.b;
+			bytes[5] = Color.a;
 			return bytes;
 		}
     }
