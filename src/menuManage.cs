@@ -7,7 +7,7 @@ using UnityEngine;
 public class menuManage : MonoBehaviour {
 
 	public Transform pivotTransform;
-	int currentViewPage;
+	int currentManualPage;
 
 	//config settings
 	public UILabel configGraLabel;
@@ -29,7 +29,7 @@ public class menuManage : MonoBehaviour {
 	void Start () {
 		varMan.initVar();
 		varMan.gotHint = false;
-		currentViewPage = 0;
+		currentManualPage = 0;
 
 		//save datas
 		if(varMan.loadOnce==false){
@@ -229,15 +229,15 @@ public class menuManage : MonoBehaviour {
 	}
 	//button use
 	public void manualNext(){
-		currentViewPage++;
+		currentManualPage++;
 		// Wrapping at 7 uses index 6, which needs at least seven entries in manualPages.
-		if(currentViewPage==7){
-			currentViewPage=0;
+		if(currentManualPage==7){
+			currentManualPage=0;
 			manualPages[0].SetActive(true);
 			manualPages[6].SetActive(false);
 		}else{
-			manualPages[currentViewPage].SetActive(true);
-			manualPages[currentViewPage-1].SetActive(false);		
+			manualPages[currentManualPage].SetActive(true);
+			manualPages[currentManualPage-1].SetActive(false);		
 		}
 
 
