@@ -8,7 +8,7 @@ public class stageSelectBtns : MonoBehaviour {
 
 	float unlockTimer ;
 	bool enabledClick ;
-	float unlocKTime ;
+	float unlockTime ;
 
 	// Use this for initialization
 	void Start () {
@@ -19,7 +19,7 @@ public class stageSelectBtns : MonoBehaviour {
 		enabledClick = false ;
 		// Each button unlocks after its own random delay, so buttons appear to unlock at different
 		// moments.
-		unlocKTime = Random.Range(0.6f,2.4f);
+		unlockTime = Random.Range(0.6f,2.4f);
 
 	}
 	
@@ -27,7 +27,7 @@ public class stageSelectBtns : MonoBehaviour {
 	void Update () {
 	
 		unlockTimer+=Time.deltaTime ;
-		if(unlockTimer>unlocKTime){
+		if(unlockTimer>unlockTime){
 			unlockTimer = 0.0f;
 			UnlockFunc();
 		}
@@ -80,7 +80,7 @@ public class stageSelectBtns : MonoBehaviour {
 		
 
 		// Index num marks stage num as cleared, so the string needs at least num+1 characters.
-		if(varMan.clearStageData.Substring(int.Parse(name),1)=="1"){
+		if(varMan.clearStageData.Substring(num,1)=="1"){
 			clearText.SetActive(true);
 		}
 
