@@ -5,7 +5,7 @@ using Xunit;
 public class EngineJobTests : GameTest {
 
 	[Fact]
-	public void J20_SoundPlaysTheChosenEffectOnceAndLoopsTheChosenTrack () {
+	public void SoundPlaysTheChosenEffectOnceAndLoopsTheChosenTrack () {
 		Host.Load("first");
 		string played = Output(() => {
 			SoundManager.Instance.PlaySE(3);
@@ -16,7 +16,7 @@ public class EngineJobTests : GameTest {
 	}
 
 	[Fact]
-	public void J21_VoxelBytesRoundTripAndAnyOtherLengthGivesTheEmptyVoxel () {
+	public void VoxelBytesRoundTripAndAnyOtherLengthGivesTheEmptyVoxel () {
 		byte[] bytes = { (byte)VoxelState.Hidden, 7, 10, 20, 30, 40 };
 		Voxel voxel = new Voxel(bytes);
 		Assert.Equal(VoxelState.Hidden, voxel.State);

@@ -4,7 +4,7 @@ using Xunit;
 public class MenuTests : GameTest {
 
 	[Fact]
-	public void J1_FirstLaunchShowsThePickerAndEnglishIsSaved () {
+	public void FirstLaunchShowsThePickerAndEnglishIsSaved () {
 		Host.Load("first");
 		Host.Frame();
 		languageSelect select = Host.Find<languageSelect>();
@@ -24,7 +24,7 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void J2_OnlyJapaneseStartsTheAdServiceAndOpensMoreApps () {
+	public void OnlyJapaneseStartsTheAdServiceAndOpensMoreApps () {
 		appcManage.appCCloud = null;
 		Host.Load("first");
 		Assert.NotNull(appcManage.appCCloud);
@@ -43,7 +43,7 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void J3_MenuStartRestoresProgressSettingsAndTheLastPage () {
+	public void MenuStartRestoresProgressSettingsAndTheLastPage () {
 		PlayerPrefs.SetString("scf", "01" + new string('0', 35));
 		varMan.autoOpenMenu = true;
 		varMan.curretViewPage = 2;
@@ -69,7 +69,7 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void J4_SettingsStayInTheirBoundsAndAreSaved () {
+	public void SettingsStayInTheirBoundsAndAreSaved () {
 		menuManage menu = Menu("129");
 		string[] quality = { "Mid", "Low", "Low" };
 		for (int i = 0; i < 3; i++) {
@@ -95,7 +95,7 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void J5_StagePagesFadeAndTheManualWraps () {
+	public void StagePagesFadeAndTheManualWraps () {
 		menuManage menu = Menu("129");
 		for (int i = 0; i < 4; i++) menu.pageRight();
 		Assert.Equal(3, varMan.curretViewPage);
@@ -111,7 +111,7 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void J6_OpenStagesLoadTheStageAndLockedOnesDoNothing () {
+	public void OpenStagesLoadTheStageAndLockedOnesDoNothing () {
 		varMan.clearStageData = "01000" + "1" + new string('0', 31);
 		Menu("129");
 		GameObject stage1 = Host.Named("1"), stage8 = Host.Named("8"), stage9 = Host.Named("9");

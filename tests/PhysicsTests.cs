@@ -14,7 +14,7 @@ public class PhysicsTests : GameTest {
 	}
 
 	[Fact]
-	public void J16_ChestPaysOnceJumpPlateOnlySoundsOtherHitsExplodeAndGo () {
+	public void ChestPaysOnceJumpPlateOnlySoundsOtherHitsExplodeAndGo () {
 		Stage(1, 0);
 		treasureScript chest = Scenes.Add<treasureScript>("chest01");
 		chest.addNum = 2;
@@ -54,7 +54,7 @@ public class PhysicsTests : GameTest {
 	[InlineData(4, 6, 21, 1)]
 	[InlineData(4, 0, 21.5f, 2)]
 	[InlineData(5, 0, 0, 2)]
-	public void J17_StarLandingInsideTheGroundsTargetClearsOutsideFails (int ground, float x, float z, int result) {
+	public void StarLandingInsideTheGroundsTargetClearsOutsideFails (int ground, float x, float z, int result) {
 		Stage(1, ground);
 		GameObject star = Host.Find<starScript>().gameObject;
 		star.transform.position = new Vector3(x, 0.5f, z);
@@ -84,7 +84,7 @@ public class PhysicsTests : GameTest {
 	}
 
 	[Fact]
-	public void J17_StarReachingTheDropPointClears () {
+	public void StarReachingTheDropPointClears () {
 		Stage(1, 0);
 		GameObject dropPoint = Scenes.Add<starDropPoint>("dropPoint").gameObject;
 		Hit(dropPoint, Host.Named("ground"));
@@ -94,7 +94,7 @@ public class PhysicsTests : GameTest {
 	}
 
 	[Fact]
-	public void J18_SwitchGatesSpinAndWind () {
+	public void SwitchGatesSpinAndWind () {
 		switchObject sw = Scenes.Add<switchObject>("switch");
 		sw.objects[0] = new GameObject("on");
 		sw.objects[1] = new GameObject("off");
@@ -135,7 +135,7 @@ public class PhysicsTests : GameTest {
 	}
 
 	[Fact]
-	public void J18_JumpPlateLaunchesAlongItsUpAxisAndChestsStayAboveGround () {
+	public void JumpPlateLaunchesAlongItsUpAxisAndChestsStayAboveGround () {
 		jumpPlateSc plate = Scenes.Add<jumpPlateSc>("jumpPlate");
 		plate.transform.rotation = Quaternion.Euler(0, 0, -90);
 		plate.forceCoe = 2;
@@ -154,7 +154,7 @@ public class PhysicsTests : GameTest {
 	}
 
 	[Fact]
-	public void J19_UpsideDownFlipsGravityAndArrowKeysGiveOneImpulse () {
+	public void UpsideDownFlipsGravityAndArrowKeysGiveOneImpulse () {
 		gravityControl gravity = Scenes.Add<gravityControl>("gravity");
 		Input.acceleration = Vector3.zero;
 		Host.Frame();

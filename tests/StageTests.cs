@@ -18,7 +18,7 @@ public class StageTests : GameTest {
 	[InlineData(0, false, false)]
 	[InlineData(1, false, true)]
 	[InlineData(2, true, true)]
-	public void J7_StageStartResetsStateAppliesQualityAndShowsTheStage (int quality, bool effects, bool particles) {
+	public void StageStartResetsStateAppliesQualityAndShowsTheStage (int quality, bool effects, bool particles) {
 		varMan.graphicQuality = quality;
 		varMan.toolsRestBomb = 4;
 		varMan.gameState = 2;
@@ -34,7 +34,7 @@ public class StageTests : GameTest {
 	}
 
 	[Fact]
-	public void J8_HudShowsCountsTheAlertAndTheResultOnce () {
+	public void HudShowsCountsTheAlertAndTheResultOnce () {
 		gameManage game = Stage(1, 0);
 		varMan.toolsRestBomb = 2;
 		varMan.toolsRestShake = 1;
@@ -63,7 +63,7 @@ public class StageTests : GameTest {
 	}
 
 	[Fact]
-	public void J9_EachToolButtonChoosesItsToolAndHighlightsOnlyItself () {
+	public void EachToolButtonChoosesItsToolAndHighlightsOnlyItself () {
 		gameManage game = Stage(1, 0);
 		System.Action[] buttons = { game.btn1eye, game.btn2touch, game.btn3bomb, game.btn4shake };
 		for (int tool = 3; tool >= 0; tool--) {
@@ -74,7 +74,7 @@ public class StageTests : GameTest {
 	}
 
 	[Fact]
-	public void J10_RetryReloadsAndReturnSavesTheClear () {
+	public void RetryReloadsAndReturnSavesTheClear () {
 		gameManage game = Stage(5, 1);
 		varMan.gameState = 1;
 		game.gameRetry();
@@ -107,7 +107,7 @@ public class StageTests : GameTest {
 	}
 
 	[Fact]
-	public void J11_HintShowsAndIsShownAgainAfterRetry () {
+	public void HintShowsAndIsShownAgainAfterRetry () {
 		gameManage game = Stage(4, 1);
 		game.alreadyGotHint();
 		Assert.True(game.showHintBtn.activeSelf);
@@ -127,7 +127,7 @@ public class StageTests : GameTest {
 	}
 
 	[Fact]
-	public void J12_MenuLocksTheCameraAndUnlocks03SecondsAfterClosing () {
+	public void MenuLocksTheCameraAndUnlocks03SecondsAfterClosing () {
 		gameManage game = Stage(1, 0);
 		Host.Frames(30);
 		game.menuLockStart();
@@ -141,7 +141,7 @@ public class StageTests : GameTest {
 	}
 
 	[Fact]
-	public void J13_EyeDragPansAlongThePivotYawAndStaysWithin28 () {
+	public void EyeDragPansAlongThePivotYawAndStaysWithin28 () {
 		Application.isMobilePlatform = true;
 		Stage(1, 0);
 		playerTouchAction player = Host.Find<playerTouchAction>();
@@ -161,7 +161,7 @@ public class StageTests : GameTest {
 	}
 
 	[Fact]
-	public void J13_ToolTapsFireFromTheCameraAndUseACharge () {
+	public void ToolTapsFireFromTheCameraAndUseACharge () {
 		Application.isMobilePlatform = true;
 		gameManage game = Stage(1, 0);
 		game.btn2touch();
@@ -211,7 +211,7 @@ public class StageTests : GameTest {
 	}
 
 	[Fact]
-	public void J13_MouseDragPansTheCamera () {
+	public void MouseDragPansTheCamera () {
 		Stage(1, 0);
 		playerTouchAction player = Host.Find<playerTouchAction>();
 		Input.mousePosition = new Vector3(360, 640, 0);
@@ -224,7 +224,7 @@ public class StageTests : GameTest {
 	}
 
 	[Fact]
-	public void J14_HeldRotateButtonTurnsThePivotAndLocksUntilReleased () {
+	public void HeldRotateButtonTurnsThePivotAndLocksUntilReleased () {
 		Stage(1, 0);
 		Host.Frames(30);
 		playerTouchAction player = Host.Find<playerTouchAction>();
@@ -242,7 +242,7 @@ public class StageTests : GameTest {
 	}
 
 	[Fact]
-	public void J15_PinchZoomsWithinItsRangeAndTheCameraFollows () {
+	public void PinchZoomsWithinItsRangeAndTheCameraFollows () {
 		flickManage flick = Scenes.Add<flickManage>("flick");
 		flick.debugLabel = Scenes.Add<UILabel>("debugLabel");
 		flick.mainCamTransform = new GameObject("zoomCamera").transform;
