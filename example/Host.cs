@@ -105,7 +105,7 @@ public static class Scenes {
 		menu.twPage02 = Add<TweenAlpha>("page02");
 		menu.twPage03 = Add<TweenAlpha>("page03");
 		menu.twPage04 = Add<TweenAlpha>("page04");
-		for (int i = 0; i < 7; i++) {
+		for (int i = 0; i < menu.manualPages.Length; i++) {
 			menu.manualPages[i] = i == 0 ? new GameObject("manual0") : Hidden("manual" + i);
 		}
 		menu.moreAppBtn = Hidden("moreAppBtn");
@@ -138,13 +138,13 @@ public static class Scenes {
 		game.showHintBtn = new GameObject("showHintBtn");
 		game.hintPictureSprite = Add<UISprite>("hintPicture");
 		game.hintPreText = new GameObject("hintPreText");
-		for (int i = 0; i < 4; i++) game.btnSprite[i] = Add<UIButton>("btn" + (i + 1));
+		for (int i = 0; i < game.btnSprite.Length; i++) game.btnSprite[i] = Add<UIButton>("btn" + (i + 1));
 
 		playerTouchAction player = Add<playerTouchAction>("playerBase");
 		player.myMainCam = cam;
 		player.pivotTransform = new GameObject("pivot").transform;
 		player.camRotBtns = new GameObject[2];
-		for (int i = 0; i < 2; i++) {
+		for (int i = 0; i < player.camRotBtns.Length; i++) {
 			camRotateBtn rotate = Add<camRotateBtn>(i == 0 ? "camRotateLeft" : "camRotateRight");
 			rotate.isLeft = i == 0;
 			rotate.mainCamTransform = player.pivotTransform;
@@ -159,7 +159,7 @@ public static class Scenes {
 		new GameObject("ground");
 
 		string[] prefabs = { "bushPrefab", "bombPrefab", "shakePrefab" };
-		for (int i = 0; i < 3; i++) {
+		for (int i = 0; i < prefabs.Length; i++) {
 			GameObject prefab = new GameObject(prefabs[i]);
 			prefab.transform.position = new Vector3(0, -1000, 0);
 			prefab.AddComponent<Rigidbody>();

@@ -106,7 +106,7 @@ public class MenuTests : GameTest {
 
 		for (int page = 1; page <= 7; page++) {
 			menu.manualNext();
-			for (int i = 0; i < 7; i++) Assert.Equal(i == page % 7, menu.manualPages[i].activeSelf);
+			for (int i = 0; i < menu.manualPages.Length; i++) Assert.Equal(i == page % 7, menu.manualPages[i].activeSelf);
 		}
 	}
 

@@ -69,7 +69,7 @@ public class StageTests : GameTest {
 		for (int tool = 3; tool >= 0; tool--) {
 			buttons[tool]();
 			Assert.Equal(tool, varMan.curretChooseTools);
-			for (int i = 0; i < 4; i++) Assert.Equal("btn0" + (i + 1) + (i == tool ? "_ov" : ""), game.btnSprite[i].normalSprite);
+			for (int i = 0; i < game.btnSprite.Length; i++) Assert.Equal("btn0" + (i + 1) + (i == tool ? "_ov" : ""), game.btnSprite[i].normalSprite);
 		}
 	}
 
