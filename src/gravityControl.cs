@@ -4,26 +4,27 @@ using UnityEngine;
 /// Flips global gravity when the device is held upside down.
 /// </summary>
 public class gravityControl : MonoBehaviour {
-	bool switchVar;
+	bool gravityReversed;
 
 	// Use this for initialization
 	void Start () {
-		switchVar = false;
+		gravityReversed = false;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		//if reverse rotate
 		if(Input.acceleration.y<=0){
-			// switchVar makes the gravity change only when the tilt side changes, not every frame.
-			if(switchVar){
+			// gravityReversed makes the gravity change only when the tilt side changes, not every
+			// frame.
+			if(gravityReversed){
 				Physics.gravity = new Vector3(0,-9.81f,0);
-				switchVar = false;
+				gravityReversed = false;
 			}
 		}else{
-			if(switchVar==false){
+			if(gravityReversed==false){
 				Physics.gravity = new Vector3(0,9.81f,0);
-				switchVar = true;
+				gravityReversed = true;
 			}
 		}
 	}
