@@ -17,8 +17,7 @@ public class starScript : MonoBehaviour {
 		isCheckPos = false ; 
 		isGroundOut = false ;
 
-		Volume colObj = GetComponent<Volume>();
-		colObj.UpdateAllChunks();
+		GetComponent<Volume>().UpdateAllChunks();
 	}
 	
 	// Update is called once per frame
